@@ -32,8 +32,9 @@ public class Controlmanager : MonoBehaviour
     public void Pause()
     {
        
-        // Only mutes audio here; Time.timeScale is left unchanged, and Resume restores it to 1 and
-        // hides the panel.
+        // Stops the level and mutes audio; Resume restores both to 1 and hides the panel.
+        Pausepanel.SetActive(true);
+        Time.timeScale = 0;
         AudioListener.volume = 0;
         // Asks the current Android activity to run its PauseCha method; this only works in an
         // Android player.

@@ -82,6 +82,6 @@ public class Loading : MonoBehaviour
     }
     public void rateus()
     {
-
+        Application.OpenURL("https://play.google.com.APP_ID_PLACEHOLDER.");
     }
 }
