@@ -31,8 +31,10 @@ namespace UnityEngine
         public static bool Frame(float seconds)
         {
             time += seconds * Time.timeScale;
-            Each(script => !script.awoken, script => script.awoken = true, "Awake");
-            Each(script => script.enabled && !script.started, script => script.started = true, "Start");
+            // Objects shown by an Awake or Start get theirs before any Update.
+            while (Each(script => !script.awoken, script => script.awoken = true, "Awake") | Each(script => script.enabled && !script.started, script => script.started = true, "Start"))
+            {
+            }
             Each(script => script.enabled && script.started, script => { }, "Update");
             foreach (var waiting in routines.Where(waiting => waiting.due <= time + 1e-6).ToList())
             {
@@ -51,16 +53,19 @@ namespace UnityEngine
             }
         }
 
-        static void Each(Func<MonoBehaviour, bool> due, Action<MonoBehaviour> mark, string message)
+        static bool Each(Func<MonoBehaviour, bool> due, Action<MonoBehaviour> mark, string message)
         {
+            bool called = false;
             foreach (MonoBehaviour script in objects.ToArray().SelectMany(o => o.scripts))
             {
                 if (script.gameObject.activeSelf && objects.Contains(script.gameObject) && due(script))
                 {
                     mark(script);
                     script.Call(message, null);
+                    called = true;
                 }
             }
+            return called;
         }
 
         static bool LoadNextScene()
