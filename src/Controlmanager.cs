@@ -191,7 +191,6 @@ public class Controlmanager : MonoBehaviour
         if (PlayerPrefs.GetInt("level") == 25)
         {
             PlayerPrefs.SetInt("level", 0);
-            SceneManager.LoadSceneAsync("Main");
         }
         loding.SetActive(true);
         // Runs after the unlock checks, so the unlock is based on the level just finished. For

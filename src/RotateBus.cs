@@ -167,9 +167,7 @@ public class RotateBus : MonoBehaviour
     {
         if(yellowbus.activeSelf)
         {
-            // This tests Car_2 but shows the blue bus. The icon therefore follows red's lock
-            // state, not blue's.
-            if(PlayerPrefs.GetInt("Car_2") == 0)
+            if(PlayerPrefs.GetInt("Car_3") == 0)
             {
                 bluebus.SetActive(true);
                 img2.SetActive(true);
@@ -188,7 +186,7 @@ public class RotateBus : MonoBehaviour
         }
         else if(bluebus.activeSelf)
         {
-            if(PlayerPrefs.GetInt("Car_3") == 0)
+            if(PlayerPrefs.GetInt("Car_2") == 0)
             {
                 redbus.SetActive(true);
                 img1.SetActive(true);

@@ -52,10 +52,10 @@ public class trigger : MonoBehaviour
             cubetext.enabled = true;
             StartCoroutine(waitfor());
         }
-        else if(other.gameObject.tag == "hit1")
+        else if(other.gameObject.tag == "hit1" && cantrol.activeSelf)
         {
             // A "hit1" trigger is destroyed on first contact so the crash sequence cannot start
-            // twice from the same object.
+            // twice from the same object; hidden controls mean a crash has already started it.
             Destroy(other.gameObject);
             crashh.Play();
             crash.SetActive(true);
@@ -78,9 +78,8 @@ public class trigger : MonoBehaviour
     }
     private void OnCollisionEnter(Collision col)
     {
-        // Every "hit" collision starts a new Waitfor1 with no guard, so repeated hits queue
-        // several failure sequences.
-        if (col.gameObject.tag == "hit")
+        // A crash hides the controls, so only the first crash starts Waitfor1.
+        if (col.gameObject.tag == "hit" && cantrol.activeSelf)
         {
             chek--;
             crashh.Play();
