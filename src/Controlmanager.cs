@@ -13,7 +13,7 @@ public class Controlmanager : MonoBehaviour
     /// <summary>
     /// Static so it survives scene loads; Next sets it true and Home sets it false.
     /// </summary>
-    public static bool r;
+    public static bool backToLevels;
     // Use this for initialization
     void Start()
     {
@@ -75,7 +75,7 @@ public class Controlmanager : MonoBehaviour
             Debug.Log("ChaPing");
         
         // Cleared so the Main scene does not treat this as coming from a finished level.
-        r = false;
+        backToLevels = false;
         Time.timeScale = 1;
         SceneManager.LoadScene("Main");
         using (AndroidJavaClass ajc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
@@ -88,7 +88,7 @@ public class Controlmanager : MonoBehaviour
     }
     public void Next()
     {
-        r = true;
+        backToLevels = true;
         // Marks the level after the current one as unlocked, for example level 7 sets "level8" to
         // "unlocked". A missing "level" key reads as 0, so nothing is unlocked.
         if (PlayerPrefs.GetInt("level") == 1)

@@ -24,9 +24,9 @@ public class Hit : MonoBehaviour
 
     void Update()
     {
-        // The tag is reassigned every frame from trigger.r1, so any other change to it is
+        // The tag is reassigned every frame from trigger.inContact, so any other change to it is
         // overwritten.
-        if (trigger.r1)
+        if (trigger.inContact)
         {
             transform.tag = "Untagged";
         }

@@ -29,9 +29,9 @@ public class Loading : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Checked every frame, so while Controlmanager.r stays true, home is hidden again even if
-        // something else re-enables it.
-        if(Controlmanager.r)
+        // Checked every frame, so while Controlmanager.backToLevels stays true, home is hidden again
+        // even if something else re-enables it.
+        if(Controlmanager.backToLevels)
         {
             home.SetActive(false);
             levelselect.SetActive(true);

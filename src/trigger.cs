@@ -19,7 +19,7 @@ public class trigger : MonoBehaviour
     public AudioSource crashh;
     public GameObject message;
     public Text fwtext;
-    public static bool r1;
+    public static bool inContact;
     public GameObject park;
     public GameObject park1;
     public Text hittext;
@@ -62,7 +62,7 @@ public class trigger : MonoBehaviour
             message.SetActive(true);
             fwtext.text = "哦不…下次要小心……";
             cantrol.SetActive(false);
-            StartCoroutine(Waitfor1());
+            StartCoroutine(WaitThenFail());
         }
     }
     public void OnTriggerExit(Collider other)
@@ -78,7 +78,7 @@ public class trigger : MonoBehaviour
     }
     private void OnCollisionEnter(Collision col)
     {
-        // A crash hides the controls, so only the first crash starts Waitfor1.
+        // A crash hides the controls, so only the first crash starts WaitThenFail.
         if (col.gameObject.tag == "hit" && cantrol.activeSelf)
         {
             chek--;
@@ -87,32 +87,32 @@ public class trigger : MonoBehaviour
             message.SetActive(true);
             fwtext.text = "哦不…下次要小心……";
             cantrol.SetActive(false);
-            StartCoroutine(Waitfor1());
+            StartCoroutine(WaitThenFail());
         }
     }
     public void OnCollisionStay(Collision col)
     {
-        r1 = true;
+        inContact = true;
     }
     /// <summary>
-    /// r1 stays true for 1 s after contact ends. Overlapping exits each start their own timer, and
-    /// the earliest one clears it.
+    /// inContact stays true for 1 s after contact ends. Overlapping exits each start their own
+    /// timer, and the earliest one clears it.
     /// </summary>
     public void OnCollisionExit(Collision col)
     {
-        r1 = true;
+        inContact = true;
         StartCoroutine(waitcol());
     }
     IEnumerator waitcol()
     {
         yield return new WaitForSeconds(1);
-        r1 = false;
+        inContact = false;
     }
     /// <summary>
     /// 失败2
     /// </summary>
     /// <returns></returns>
-    IEnumerator Waitfor1()
+    IEnumerator WaitThenFail()
     {
         // Runs on scaled time. It must finish before timeScale is set to 0 below, otherwise the
         // waits would never end.

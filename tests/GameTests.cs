@@ -17,8 +17,8 @@ public class GameTests
     {
         PlayerPrefs.DeleteAll();
         AndroidJavaObject.calls.Clear();
-        Controlmanager.r = false;
-        trigger.r1 = false;
+        Controlmanager.backToLevels = false;
+        trigger.inContact = false;
         Levels.levelnum = 0;
         Levels.switchPanel = false;
         Levels.Levelpanelactive = false;
